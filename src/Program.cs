@@ -42,7 +42,7 @@ namespace Unity.XmlDoc.FindMissingDocs.Driver
 
             // Without a filter path, a pass-through filter is used so every undocumented public
             // member is reported.
-            IFilterProvider filterProvider = !string.IsNullOrEmpty(DriverOptions.PathToFilterYaml) ? (IFilterProvider)new FilterYaml(DriverOptions.PathToFilterYaml) : new PassThroughFilter();
+            IFilterProvider filterProvider = !string.IsNullOrEmpty(DriverOptions.PathToFilterYaml) ? new FilterYaml(DriverOptions.PathToFilterYaml) : new PassThroughFilter();
             var errors = FindMissingDocs.ComputeErrorsForTypesIn(DriverOptions.RootPath, DriverOptions.ExcludedPaths, DriverOptions.Defines, filterProvider);
 
             foreach (var error in errors)
